@@ -1,0 +1,1 @@
+<%@ Page Inherits="cyverio.LoadProjects" AutoEventWireup="false" %>
