@@ -1,0 +1,18 @@
+# Serves a copy of the site with a database made from the schema and compares LoadProjects.aspx's whole body
+cd "$(dirname "$0")/.."
+site=$(mktemp -d)
+cp -r src/cyverio/. "$site"
+rm -f "$site/App_Data/cyverio.db"
+sqlite3 "$site/App_Data/cyverio.db" < src/cyverio/App_Data/schema.sql
+setsid make -s serve SITE="$site" >/dev/null 2>&1 & pid=$!
+trap 'kill -- -$pid; rm -rf "$site"' EXIT
+passed=0 failed=0
+check() {
+	for i in $(seq 60); do body=$(curl -sf http://localhost:8080/LoadProjects.aspx) && break; sleep 1; done
+	if [ "$body" = "$1" ]; then passed=$((passed+1)); else failed=$((failed+1)); echo "FAIL: got $body"; fi
+}
+check "projectID=end&project=end&web=end&comment=end&order=end&visible=end&kraj=true"
+sqlite3 "$site/App_Data/cyverio.db" "INSERT INTO GL_LoadProject VALUES (1,'Alpha','a.org','new',2,1),(2,'Beta','b.org','',1,0)"
+check "projectID=1*2*end&project=Alpha*Beta*end&web=a.org*b.org*end&comment=new**end&order=2*1*end&visible=True*False*end&kraj=true"
+echo "$passed passed, $failed failed"
+[ $failed = 0 ]
