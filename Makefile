@@ -1,7 +1,7 @@
 # Builds the OLE DB stand-in and the page into the folder ASP.NET loads, and the database if missing
 BIN=src/cyverio/bin
-DB=src/cyverio/App_Data/cyverio.db
 SITE=src/cyverio
+DB=$(SITE)/App_Data/cyverio.db
 
 all: $(BIN)/cyverio.dll $(DB)
 

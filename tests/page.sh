@@ -1,9 +1,8 @@
-# Serves a copy of the site with a database made from the schema and compares LoadProjects.aspx's whole body
+# Serves a copy of the site, whose database the build makes from the schema, and compares LoadProjects.aspx's whole body
 cd "$(dirname "$0")/.."
 site=$(mktemp -d)
 cp -r src/cyverio/. "$site"
 rm -f "$site/App_Data/cyverio.db"
-sqlite3 "$site/App_Data/cyverio.db" < src/cyverio/App_Data/schema.sql
 setsid make -s serve SITE="$site" >/dev/null 2>&1 & pid=$!
 trap 'kill -- -$pid; rm -rf "$site"' EXIT
 passed=0 failed=0
