@@ -36,6 +36,7 @@ namespace cyverio {
 			//3.open sql object-taki jest pattern-send transaction to database-perform query
 			comm1=new OleDbCommand(sqlString,conn1);//set query
 			//4.open/read the database to communicate to database server- possible error now !
+			try{
 			conn1.Open();//open database to be able to read
 			read1=comm1.ExecuteReader();//return value
 			//5.read all rows from GL_LoadProject table-Key is always string-not very flexibile
@@ -47,9 +48,11 @@ namespace cyverio {
 				order=order+read1["Order"]+"*";
 				visible=visible+read1["Visible"]+"*";
 			}
+			}finally{
 			//6.close all
-			read1.Close();
+			if(read1!=null)read1.Close();
 			conn1.Close();
+			}
 
 			Response.Write("projectID="+projectID+"end");
 			Response.Write("&project="+project+"end");
