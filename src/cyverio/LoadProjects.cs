@@ -42,9 +42,9 @@ namespace cyverio {
 			//5.read all rows from GL_LoadProject table-Key is always string-not very flexibile
 			while(read1.Read()){
 				projectID=projectID+read1["ProjectID"]+"*";
-				project=project+read1["Project"]+"*";
-				web=web+read1["Web"]+"*";
-				comment=comment+read1["Comment"]+"*";
+				project=project+Uri.EscapeDataString(read1["Project"].ToString())+"*";
+				web=web+Uri.EscapeDataString(read1["Web"].ToString())+"*";
+				comment=comment+Uri.EscapeDataString(read1["Comment"].ToString())+"*";
 				order=order+read1["Order"]+"*";
 				visible=visible+read1["Visible"]+"*";
 			}
